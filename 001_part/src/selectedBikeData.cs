@@ -262,13 +262,10 @@ public class selectedBikeData : MonoBehaviour {
 		if(store.GetScreenRect().Contains(position)){
 			Application.LoadLevel("Store");
 		}
-		if(fb.GetScreenRect().Contains(position) && PlayerPrefs.GetString(gameEnum.gplusclicked) == "false")
+		if(fb.GetScreenRect().Contains(position) && PlayerPrefs.GetString(gameEnum.gplusclicked) != "true")
 		{
 			
-			StartCoroutine(gpluswait(2.0f));
-			PlayerPrefs.SetString(gameEnum.flight21unlocked,"true");
-			PlayerPrefs.SetString(gameEnum.flight22unlocked,"true");
-			PlayerPrefs.SetString(gameEnum.flight23unlocked,"true");
+			unlockShareBike();
 		}
 	}
 	
@@ -506,6 +503,10 @@ public class selectedBikeData : MonoBehaviour {
 	}
 	
 	public static void unlockShareBike(){
+		mee.StartCoroutine(mee.gpluswait(2.0f));
+		PlayerPrefs.SetString(gameEnum.flight21unlocked,"true");
+		PlayerPrefs.SetString(gameEnum.flight22unlocked,"true");
+		PlayerPrefs.SetString(gameEnum.flight23unlocked,"true");
 	}
 	
 	

@@ -43,10 +43,11 @@ public class LoadXML : MonoBehaviour
 	
 	int k;
 	
+	public string url = " https://games.example/mg/aeroplaneparking3d.xml";
+	
 	IEnumerator Start ()
 	{
 		
-		string url = " https://games.example/mg/aeroplaneparking3d.xml";
 		WWW www = new WWW(url);
 		yield return www;
 		
