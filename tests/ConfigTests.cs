@@ -75,8 +75,7 @@ public class ConfigTests : SceneTest, IDisposable
         Assert.Equal("GameConfig", Application.loadedLevelName);
 
         config = config.Replace("promo.png", "missing.png");
-        Application.LoadLevel("");
-        Engine.Frame();
+        EmptyScene();
         ConfigScene.Load(server + "mg/aeroplaneparking3d.xml");
         Assert.Null(LoadXML.promoImage);
         Assert.Equal("GameConfig", Application.loadedLevelName);

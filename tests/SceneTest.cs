@@ -8,8 +8,7 @@ public abstract class SceneTest
 {
     protected SceneTest()
     {
-        Application.LoadLevel("");
-        Engine.Frame();
+        EmptyScene();
         PlayerPrefs.DeleteAll();
         selectedBikeData.selectedbike = null;
         LoadXML.MENUfs.Clear();
@@ -18,5 +17,12 @@ public abstract class SceneTest
         LoadXML.LEVELFAILfs.Clear();
         LoadXML.promoImage = null;
         LoadXML.promoRequire = false;
+    }
+
+    // Unity loads a level at the end of a frame
+    protected static void EmptyScene()
+    {
+        Application.LoadLevel("");
+        Engine.Frame();
     }
 }

@@ -10,8 +10,7 @@ public class SelectTests : SceneTest
     // a scene of its own, as Unity loads it
     void Open(int levelsUnlocked, int? nextLevel = null)
     {
-        Application.LoadLevel("");
-        Engine.Frame();
+        EmptyScene();
         scene = new SelectScene(levelsUnlocked, nextLevel);
     }
 
