@@ -79,6 +79,11 @@ public class ConfigTests : SceneTest, IDisposable
         ConfigScene.Load(server + "mg/aeroplaneparking3d.xml");
         Assert.Null(LoadXML.promoImage);
         Assert.Equal("GameConfig", Application.loadedLevelName);
+
+        config = "<html>a page that is no config</html";
+        EmptyScene();
+        ConfigScene.Load(server + "mg/aeroplaneparking3d.xml");
+        Assert.Equal("GameConfig", Application.loadedLevelName);
     }
 
     [Fact]

@@ -53,6 +53,7 @@ public class LoadXML : MonoBehaviour
 		
 		
 		if (www.error == null)
+		try
 		{
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
@@ -142,6 +143,11 @@ public class LoadXML : MonoBehaviour
 			}
 			
 		
+		}
+		catch (System.Exception e) // a config that doesn't parse still goes on to GameConfig
+		{
+			Debug.Log ("Unity XMl ERROR: " + e.Message);
+			Application.LoadLevel ("GameConfig");
 		}
 		else
 		{
