@@ -59,7 +59,7 @@ public class LoadXML : MonoBehaviour
 			xmlDoc.XmlResolver = null;
 			xmlDoc.LoadXml(www.text);
 			
-			//load promp panel
+			//load promo panel
 			XmlNode rootNode = xmlDoc.SelectNodes("gameconfigs/promote")[0];
 			imgPath = rootNode.Attributes.GetNamedItem("gameswf").Value;
 			imgLinkTo = rootNode.Attributes.GetNamedItem("linkto").Value; 
@@ -193,28 +193,28 @@ public class LoadXML : MonoBehaviour
 	}
 	
 	
-	public void checkpages(string[] keyys,string actionn)
+	public void checkpages(string[] keys,string action)
 	{
-		for(k=0;k<keyys.Length;k++)
+		for(k=0;k<keys.Length;k++)
 		{
-			if(keyys[k]=="menuary")
+			if(keys[k]=="menuary")
 			{
-				MENUfs.Add(actionn);
+				MENUfs.Add(action);
 				
 			}
-			else if(keyys[k]=="ingameary")
+			else if(keys[k]=="ingameary")
 			{
-				INGAMEfs.Add(actionn);
+				INGAMEfs.Add(action);
 				
 			}
-			else if(keyys[k]=="levelcompleteary")
+			else if(keys[k]=="levelcompleteary")
 			{
-				LEVELCOMPLETEfs.Add(actionn);
+				LEVELCOMPLETEfs.Add(action);
 				
 			}
-			else if(keyys[k]=="levelfailary")
+			else if(keys[k]=="levelfailary")
 			{
-				LEVELFAILfs.Add(actionn);
+				LEVELFAILfs.Add(action);
 				
 			}
 		}
