@@ -167,7 +167,7 @@ public class selectedBikeData : MonoBehaviour {
 		checkBikesLockStatus();	
 	}
 	
-	private void move(Vector2 position){
+	private void clickButtons(Vector2 position){
 		if(f11.GetScreenRect().Contains(position)){
 			flight11.gameObject.SetActive(true);
 			flight12.gameObject.SetActive(false);
@@ -287,7 +287,7 @@ public class selectedBikeData : MonoBehaviour {
 	void Update () {
 		
 		if(Input.GetMouseButtonDown(0)){
-			move(Input.mousePosition);
+			clickButtons(Input.mousePosition);
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast (ray, out hit, 100.0f)){
 				if(hit.transform.name == "flight11"){
